@@ -17,6 +17,11 @@ namespace BusinessApp.Config
         public static string TmpWebURL = "";
 
         /// <summary>
+        /// 商城首页地址（不含 # 之后部分）
+        /// </summary>
+        public const string WebURL = "https://shop.example/";
+
+        /// <summary>
         /// 屏幕宽度
         /// </summary>
         public static double ScreenWidth

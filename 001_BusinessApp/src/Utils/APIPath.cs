@@ -9,7 +9,7 @@ namespace BusinessApp.Utils
 {
     public static class APIPath
     {
-        public const string BaseAPI = "https://MerchantAppApi.merchant.example/api/";
+        public static string BaseAPI = "https://MerchantAppApi.merchant.example/api/";
 
         public const string UpDate = "AppUpdate";
 

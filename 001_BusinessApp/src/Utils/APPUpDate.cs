@@ -88,6 +88,7 @@ namespace BusinessApp.Utils
                         DependencyService.Get<IDeviceInfoServices>().OpenUrl(model.IosUrl);
                         break;
                     case Device.Android:
+                        DependencyService.Get<IDeviceInfoServices>().OpenUrl(model.AndroidUrl);
                         break;
                     default:
                         break;

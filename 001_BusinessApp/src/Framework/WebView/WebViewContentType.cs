@@ -1,0 +1,7 @@
+namespace Framework.WebView
+{
+    public enum WebViewContentType
+    {
+        Html
+    }
+}
