@@ -101,7 +101,6 @@ namespace Android.Content
         public string Action { get; }
         public Android.Net.Uri Data { get; }
         public string Category { get; private set; }
-        public ActivityFlags Flags { get; private set; }
         /// <summary>The activity class that the intent starts, by type or by name.</summary>
         public Type Component { get; }
         public string ClassName { get; private set; }
@@ -112,7 +111,7 @@ namespace Android.Content
         public Intent(string action, Android.Net.Uri data = null) { Action = action; Data = data; }
         public Intent(Context context, Type type) { Component = type; }
 
-        public Intent SetFlags(ActivityFlags flags) { Flags = flags; return this; }
+        public Intent SetFlags(ActivityFlags flags) => this;
         public Intent AddCategory(string category) { Category = category; return this; }
         public Intent SetClassName(string packageName, string className) { ClassName = className; return this; }
     }
@@ -140,7 +139,7 @@ namespace Android.Content.PM
     [Flags]
     public enum ConfigChanges { Orientation = 0x80, ScreenSize = 0x400 }
 
-    public enum LaunchMode { Multiple, SingleTop, SingleTask, SingleInstance }
+    public enum LaunchMode { SingleTask = 2 }
 
     public enum Permission { Denied = -1, Granted = 0 }
 
