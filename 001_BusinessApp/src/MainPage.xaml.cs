@@ -85,6 +85,7 @@ namespace BusinessApp
             // 错误
             errView.BtnClicked(() =>
             {
+                IsError = false;
                 web.WebReload();
             });
 
@@ -182,7 +183,8 @@ namespace BusinessApp
             web.NavigationCompleted += eventObj =>
             {
                 // The splash image is only removed after the first-load reload has started and no
-                // error has been seen; a success reported during the very first load is ignored.
+                // error has been seen since it, or since the last retry; a success reported during
+                // the very first load is ignored.
                 if (eventObj.IsSuccess && IsFirstLoad == false && IsError == false)
                 {
                     errView.IsVisible = false;

@@ -32,6 +32,13 @@ namespace BusinessApp.Tests
             phone.Type("tap 重新加载");
             Assert.Equal(loads + 1, phone.Shown.Count(s => s.StartsWith("page:")));
             Assert.Contains("progress dialog: dismissed", phone.Shown);
+
+            // A load can fail while the phone stays online (the shop's server is down): the network
+            // comes back here with no connectivity change, and the next tap shows the page.
+            Plugin.Connectivity.CrossConnectivity.Current = new Plugin.Connectivity.Connectivity();
+            Plugin.Connectivity.CrossConnectivity.Current.Switch(true);
+            phone.Type("tap 重新加载");
+            Assert.Equal(new[] { "web view https://shop.example/#/Home?source=APP" }, phone.Screen());
         }
 
         [Fact]

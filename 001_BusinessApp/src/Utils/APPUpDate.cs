@@ -38,22 +38,20 @@ namespace BusinessApp.Utils
             string[] curNo = DefaultConfig.CurrentVersion.Split('.');
             if (newNo.Length > curNo.Length)
             {
-                IsNewVersion = true;
+                //位数不足的按 0 比较
+                Array.Resize(ref curNo, newNo.Length);
             }
-            else
+            for (int i = 0; i < newNo.Length; i++)
             {
-                for (int i = 0; i < newNo.Length; i++)
+                if (newNo[i].ToInt() > curNo[i].ToInt())
                 {
-                    if (newNo[i].ToInt() > curNo[i].ToInt())
-                    {
-                        Console.WriteLine("有新版本需要更新");
-                        IsNewVersion = true;
-                        break;
-                    }
-                    else if (newNo[i].ToInt() < curNo[i].ToInt())
-                    {
-                        break;
-                    }
+                    Console.WriteLine("有新版本需要更新");
+                    IsNewVersion = true;
+                    break;
+                }
+                else if (newNo[i].ToInt() < curNo[i].ToInt())
+                {
+                    break;
                 }
             }
             string appVersion = "NeedUpateVersion";
