@@ -18,11 +18,10 @@ namespace BusinessApp.Utils
             model.Token = "00000000-0000-0000-0000-000000000000";
             model.Data = "";
             model.Sign = model.MakeSign();
-            var apiResult = await Task.Run(() => 
+            var result = await Task.Run(() => 
             {
                 return new HttpHelper().Post<BaseRequestModel<string>, APIResult<UpDateModel>>(APIPath.UpDate.ToServerPath(), model);
             });
-            var result = apiResult;
             if (result == null || result.Data == null) return;
             Console.WriteLine(result.ToJson());
             //苹果版本 Ios  安卓版本  Android
